@@ -154,8 +154,7 @@ public class EnemyStay : MonoBehaviour {
 				Onkill ();
 			}
 		}
-		// This branch tests dif 5, not 2.
-		if (dif == 5) {
+		if (dif == 2) {
 			health-=5;
 			GetComponent<AudioSource> ().PlayOneShot(soundDamage);
 			Instantiate(fx_500, transform.position, transform.rotation);
