@@ -48,7 +48,12 @@ static class Program {
 				Console.WriteLine ("no active object named " + words[1]);
 				return;
 			}
-			Act (words, target);
+			try {
+				Act (words, target);
+			} catch (Exception e) {
+				// As in Unity, a script's exception in a button or pointer call is logged and the game goes on.
+				Console.WriteLine ("error: " + e.GetType ().Name + ": " + e.Message);
+			}
 			Step ();
 		} else {
 			Console.WriteLine ("unknown command: " + string.Join (" ", words));
