@@ -119,11 +119,6 @@ namespace UnityEngine {
 			foreach (GameObject obj in objects.Where (obj => !obj.IsAsset).ToArray ()) {
 				obj.Kill ();
 			}
-			pending.RemoveAll (script => script.destroyed);
-			routines.RemoveAll (routine => routine.owner.destroyed);
-			foreach (Object obj in doomed.Keys.Where (obj => obj.destroyed).ToArray ()) {
-				doomed.Remove (obj);
-			}
 		}
 
 		internal static void ScheduleDestroy (Object obj, float delay) {
