@@ -56,6 +56,20 @@ public class TargetTests : Player {
 	}
 
 	[Fact]
+	public void AKilledTargetStandsItsWholeActiveTimeOnItsNextRise () {
+		OpenRange ();
+		foreach (var (target, zone) in new[] { ("target", "head"), ("circle", "aim_1") }) {
+			Raise (target);
+			Wait (8f);
+			Assert.Equal (200, Shoot (zone));
+			Raise (target);
+			Wait (2f);
+			Assert.True (Up (target));
+			Assert.Equal (0, Heard ("sound: target_down on " + target));
+		}
+	}
+
+	[Fact]
 	public void EnemyActivationRaisesADownedTargetAgainAtFullHealth () {
 		OpenRange ();
 		Assert.InRange (SecondsUntilUp ("target"), 0.95f, 5.1f);

@@ -53,6 +53,9 @@ public class EnemyActivation : MonoBehaviour {
 			RandomTime ();
 			startTimer = true;
 
+		} else {
+			startTimer = false;
+			timer = 0f;
 		}
 	}
 

@@ -193,7 +193,7 @@ public class EnemyCircle : MonoBehaviour {
 		if (isActivated) {
 			timer = timer + Time.deltaTime;
 			 // When the target has been up longer than activeTime, it drops on its own and plays
-			 // the deactivate sound. The timer is not reset when the target is killed instead.
+			 // the deactivate sound.
 			 if (timer > activeTime) {
 				isActivated = false;
 				timer = 0;
@@ -208,6 +208,7 @@ public class EnemyCircle : MonoBehaviour {
 		if (!isActivated) {
 			GetComponent<AudioSource> ().PlayOneShot(aimActivate);
 			isActivated = true;
+			timer = 0;
 		}
 	}
 

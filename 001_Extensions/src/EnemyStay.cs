@@ -267,6 +267,7 @@ public class EnemyStay : MonoBehaviour {
 		if (!isActivated) {
 			GetComponent<AudioSource> ().PlayOneShot(aimActivate);
 			isActivated = true;
+			timer = 0;
 		}
 	}
 

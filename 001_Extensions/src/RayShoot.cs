@@ -7,7 +7,7 @@ public class RayShoot : MonoBehaviour {
                         		
 	/// <summary>
 	/// Casts one ray along the camera's forward axis and picks the reaction by the hit collider's
-	/// tag; several tag blocks can run for one hit.
+	/// tag; an untagged collider gets only a decal.
 	/// </summary>
 	public void RayShooting ()
     {
@@ -172,7 +172,7 @@ public class RayShoot : MonoBehaviour {
             }
 
             //Default
-            if (hit.collider != null)
+            if (hit.collider != null && hit.collider.tag == "Untagged")
             {
                 GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
                 instantiatedDecals.transform.parent = hit.transform;

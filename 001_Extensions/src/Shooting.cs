@@ -155,8 +155,9 @@ public class Shooting : MonoBehaviour
     {
         if (getReload)
         {
-            // A reload requested while the Shoot animation still plays is dropped, not queued.
-            if (!animator.GetCurrentAnimatorStateInfo(0).IsName("Shoot"))
+            // A reload requested while the Shoot animation still plays is dropped, not queued;
+            // an empty magazine reloads anyway, as the Idle just played lands at the next update.
+            if (CurrAmmoCount == 0 || !animator.GetCurrentAnimatorStateInfo(0).IsName("Shoot"))
             {
                 isReload = true;
                 getShoot = false;
