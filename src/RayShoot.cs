@@ -97,7 +97,7 @@ public class RayShoot : MonoBehaviour {
             {
 
                 hit.transform.GetComponent<Rigidbody>().AddForceAtPosition(fwd * 100, hit.point);
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 // Parenting the decal to the hit object makes it move with that object.
                 instantiatedDecals.transform.parent = hit.transform;
                 hit.transform.GetComponent<DamageObject>().TakeDamage();
@@ -112,7 +112,7 @@ public class RayShoot : MonoBehaviour {
                 Transform fx = GameObject.FindGameObjectWithTag("concrete").GetComponent<StaticObjectSoundFx>().fx;
                 Instantiate(fx, hit.point + (hit.normal * 0.001f), rotation);
 
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
 
@@ -123,7 +123,7 @@ public class RayShoot : MonoBehaviour {
                 Transform fx = GameObject.FindGameObjectWithTag("wood").GetComponent<StaticObjectSoundFx>().fx;
                 Instantiate(fx, hit.point + (hit.normal * 0.001f), rotation);
 
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
 
@@ -134,7 +134,7 @@ public class RayShoot : MonoBehaviour {
                 Transform fx = GameObject.FindGameObjectWithTag("metal").GetComponent<StaticObjectSoundFx>().fx;
                 Instantiate(fx, hit.point + (hit.normal * 0.001f), rotation);
 
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
 
@@ -145,7 +145,7 @@ public class RayShoot : MonoBehaviour {
                 Transform fx = GameObject.FindGameObjectWithTag("ground").GetComponent<StaticObjectSoundFx>().fx;
                 Instantiate(fx, hit.point + (hit.normal * 0.001f), rotation);
 
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
 
@@ -156,7 +156,7 @@ public class RayShoot : MonoBehaviour {
                 Transform fx = GameObject.FindGameObjectWithTag("gum").GetComponent<StaticObjectSoundFx>().fx;
                 Instantiate(fx, hit.point + (hit.normal * 0.001f), rotation);
 
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
 
@@ -167,14 +167,14 @@ public class RayShoot : MonoBehaviour {
                 Transform fx = GameObject.FindGameObjectWithTag("plastic").GetComponent<StaticObjectSoundFx>().fx;
                 Instantiate(fx, hit.point + (hit.normal * 0.001f), rotation);
 
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
 
             //Default
             if (hit.collider != null && hit.collider.tag == "Untagged")
             {
-                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation) as GameObject;
+                GameObject instantiatedDecals = Instantiate(hole, (hit.point + (hit.normal * 0.001f)), rotation);
                 instantiatedDecals.transform.parent = hit.transform;
             }
         }
