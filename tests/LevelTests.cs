@@ -12,7 +12,7 @@ public class LevelTests : Player {
 		GameManager.currentMoney = 300;
 		Press ("GameManager", button);
 		GameManager.currentMoney = 0;
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Equal (scene, Scene);
 		Assert.Equal (300, GameManager.currentMoney);
 	}
@@ -22,11 +22,11 @@ public class LevelTests : Player {
 		Open ("game_open2", 1);
 		GameObject controller = Obj ("GameController");
 		Press ("GameController", "RestartLevel");
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Equal ("game_open2", Scene);
 		Assert.False (controller);
 		Press ("GameController", "GoToMenu");
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Equal ("main_menu", Scene);
 	}
 
@@ -41,7 +41,7 @@ public class LevelTests : Player {
 		Open ("game_open1");
 		PointerEvents ("back_to_menu").OnPointerClick (new BaseEventData ());
 		Assert.NotNull (Obj ("load_screen"));
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Equal ("main_menu_VR", Scene);
 	}
 
@@ -51,7 +51,7 @@ public class LevelTests : Player {
 		Raise ("target");
 		Aim ("head");
 		Get<Shooting> ("pm").Single_Shoot ();
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.NotNull (Obj ("+200(Clone)"));
 		Quaternion tilt = Obj ("muzzle_flash(Clone)").transform.rotation;
 		Assert.InRange (2 * System.Math.Atan2 (tilt.x, tilt.w) * 180 / System.Math.PI, -5.001, 4.001);

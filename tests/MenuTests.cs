@@ -33,7 +33,7 @@ public class MenuTests : Player {
 		Assert.Equal (2, PlayerPrefs.GetInt ("CurrentWeapon"));
 		Assert.Equal (1, Heard ("sound: click on click_sound"));
 		Assert.Null (Obj ("weapon_menu"));
-		Wait (0.05f);
+		Wait (FrameLength);
 		PointerEvents ("back_weapon").OnPointerClick (new BaseEventData ());
 		Assert.NotNull (Obj ("weapon_menu"));
 		Assert.Null (Obj ("level_menu"));
@@ -56,7 +56,7 @@ public class MenuTests : Player {
 		Open ("main_menu", 3);
 		Assert.DoesNotContain (Scenes.Weapons, weapon => Obj (weapon));
 		PointerEvents ("ak12_btn").OnPointerClick (new BaseEventData ());
-		Wait (0.05f);
+		Wait (FrameLength);
 		PointerEvents ("game_closed1").OnPointerClick (new BaseEventData ());
 		Assert.NotNull (Obj ("load_screen"));
 		Wait (0.1f);
@@ -71,11 +71,11 @@ public class MenuTests : Player {
 	public void PlayGameLoadsTheLevelChosenBeforeAndNothingBeforeAChoice (string level, string scene) {
 		Open ("main_menu");
 		Press ("WeaponManager", "PlayGame");
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Equal ("main_menu", Scene);
 		Press ("WeaponManager", level);
 		Press ("WeaponManager", "PlayGame");
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Equal (scene, Scene);
 	}
 

@@ -46,7 +46,7 @@ public class ShootingTests : Player {
 		// The first press only starts the countdown.
 		Press ("GameController", "One_Shoot");
 		Assert.Equal (8, Shooting.CurrAmmoCount);
-		Wait (0.05f);
+		Wait (FrameLength);
 		Press ("GameController", "One_Shoot");
 		Assert.Equal (7, Shooting.CurrAmmoCount);
 		Assert.Equal (1, Heard ("sound: pm_fire on pm"));
@@ -102,7 +102,7 @@ public class ShootingTests : Player {
 		pm.Single_Shoot ();
 		Press ("GameController", "Reload");
 		Assert.Equal (7, Shooting.CurrAmmoCount);
-		Wait (0.05f);
+		Wait (FrameLength);
 		Press ("GameController", "Reload");
 		Assert.Equal (8, Shooting.CurrAmmoCount);
 		Assert.False (pm.zoom_on);

@@ -12,7 +12,7 @@ public class TargetTests : Player {
 		Assert.Equal (100, Shoot ("foot"));
 		Assert.False (Up ("target"));
 		Assert.Equal (0, Shoot ("head"));
-		Wait (0.05f);
+		Wait (FrameLength);
 		Raise ("target");
 		Assert.Equal (100, Shoot ("body"));
 		Assert.Equal (200, Shoot ("head"));
@@ -112,7 +112,7 @@ public class TargetTests : Player {
 		OpenRange ();
 		Assert.Equal (10, Shoot ("barrel"));
 		Assert.NotNull (Obj ("+10(Clone)"));
-		Wait (0.05f);
+		Wait (FrameLength);
 		Assert.Null (Obj ("barrel"));
 		Assert.Equal (1, Heard ("sound: break on barrel_broken(Clone)"));
 		Wait (1.9f);
